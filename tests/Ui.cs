@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the forms as a user would: handlers are clicked through reflection, and each modal
+/// window that opens (file dialog, message box, dialog form) is answered from a timer in turn.
+/// </summary>
+static class Ui
+{
+	const BindingFlags Svi = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+	static readonly Queue<Action<Form>> odgovori = new Queue<Action<Form>>();
+	static readonly HashSet<Form> vidjene = new HashSet<Form>();
+	static Timer timer;
+	static System.Threading.Thread nit;
+	/// <summary>Texts of the message boxes answered so far.</summary>
+	public static readonly List<string> Poruke = new List<string>();
+
+	public static object Get(object o, string ime)
+	{
+		Type t = o as Type ?? o.GetType();
+		for (; t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(ime, Svi);
+			if (f != null) return f.GetValue(o is Type ? null : o);
+			PropertyInfo p = t.GetProperty(ime, Svi);
+			if (p != null) return p.GetValue(o is Type ? null : o);
+		}
+		throw new MissingMemberException(ime);
+	}
+
+	public static T Get<T>(object o, string ime) { return (T)Get(o, ime); }
+
+	public static object Call(object o, string ime, params object[] args)
+	{
+		Type t = o as Type ?? o.GetType();
+		foreach (MethodInfo m in t.GetMethods(Svi))
+			if (m.Name == ime && m.GetParameters().Length == args.Length)
+				try { return m.Invoke(o is Type ? null : o, args); }
+				catch (TargetInvocationException e) { throw e.InnerException; }
+		throw new MissingMethodException(ime);
+	}
+
+	/// <summary>Clicks a handler such as btnSave_Click.</summary>
+	public static void Click(object form, string handler) { Call(form, handler, form, EventArgs.Empty); }
+
+	/// <summary>Queues answers for the modal windows that the next steps open, in order.</summary>
+	public static void Answer(params Action<Form>[] a)
+	{
+		foreach (Action<Form> x in a) odgovori.Enqueue(x);
+		// Each test may run on another thread; the timer must tick in that thread's loop.
+		if (timer == null || nit != System.Threading.Thread.CurrentThread)
+		{
+			nit = System.Threading.Thread.CurrentThread;
+			timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += Tick;
+		}
+		timer.Start();
+	}
+
+	static void Tick(object sender, EventArgs e)
+	{
+		foreach (Form f in new List<Form>(EnumForms()))
+			if (f.Modal && f.Visible && !vidjene.Contains(f))
+			{
+				vidjene.Add(f);
+				// A message box that no step expects is noted and closed, so a test fails on
+				// its assertions instead of hanging.
+				if (odgovori.Count > 0) odgovori.Dequeue()(f);
+				else if (f.GetType().Name == "MessageBoxForm") Box(Get<Button[]>(f, "buttons")[0].Text.Replace("&", ""))(f);
+				return;
+			}
+	}
+
+	static IEnumerable<Form> EnumForms() { foreach (Form f in Application.OpenForms) yield return f; }
+
+	/// <summary>Types the path into a file dialog and clicks Open (or Save).</summary>
+	public static Action<Form> File(string path)
+	{
+		return f =>
+		{
+			object dlg = Get(f, "owner");
+			Get<ComboBox>(dlg, "fileNameComboBox").Text = path;
+			Get<Button>(dlg, "openSaveButton").PerformClick();
+		};
+	}
+
+	/// <summary>Clicks the named button of a message box and keeps its text.</summary>
+	public static Action<Form> Box(string button)
+	{
+		return f =>
+		{
+			Poruke.Add(Get<string>(f, "msgbox_text"));
+			foreach (Button b in Get<Button[]>(f, "buttons"))
+				if (b != null && b.Text.Replace("&", "") == button) { b.PerformClick(); return; }
+			throw new InvalidOperationException("no button " + button);
+		};
+	}
+
+	/// <summary>Lets the timer answer the queued windows of a step that opens none modally.</summary>
+	public static void Pump()
+	{
+		DateTime kraj = DateTime.Now.AddSeconds(10);
+		while (odgovori.Count > 0 && DateTime.Now < kraj) Application.DoEvents();
+	}
+}
