@@ -39,10 +39,18 @@ static class Ui
 	{
 		Type t = o as Type ?? o.GetType();
 		foreach (MethodInfo m in t.GetMethods(Svi))
-			if (m.Name == ime && m.GetParameters().Length == args.Length)
+			if (m.Name == ime && Odgovara(m.GetParameters(), args))
 				try { return m.Invoke(o is Type ? null : o, args); }
 				catch (TargetInvocationException e) { throw e.InnerException; }
 		throw new MissingMethodException(ime);
+	}
+
+	static bool Odgovara(ParameterInfo[] p, object[] args)
+	{
+		if (p.Length != args.Length) return false;
+		for (int i = 0; i < p.Length; i++)
+			if (args[i] != null && !p[i].ParameterType.IsInstanceOfType(args[i])) return false;
+		return true;
 	}
 
 	/// <summary>Clicks a handler such as btnSave_Click.</summary>
@@ -56,10 +64,15 @@ static class Ui
 		if (timer == null || nit != System.Threading.Thread.CurrentThread)
 		{
 			nit = System.Threading.Thread.CurrentThread;
-			timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += Tick;
+			NoviTimer();
 		}
+	}
+
+	static void NoviTimer()
+	{
+		timer = new Timer();
+		timer.Interval = 50;
+		timer.Tick += Tick;
 		timer.Start();
 	}
 
@@ -69,6 +82,10 @@ static class Ui
 			if (f.Modal && f.Visible && !vidjene.Contains(f))
 			{
 				vidjene.Add(f);
+				// Mono does not tick a timer again while its Tick runs, so a fresh timer answers
+				// the windows that this answer opens.
+				((Timer)sender).Stop();
+				NoviTimer();
 				// A message box that no step expects is noted and closed, so a test fails on
 				// its assertions instead of hanging.
 				if (odgovori.Count > 0) odgovori.Dequeue()(f);

@@ -513,9 +513,10 @@ namespace WNDictAuto
 		private void btnNext_Click(object sender, System.EventArgs e)
 		{
 			// The template text, including any appended relations, goes into a static field for
-			// other forms. The form is hidden, not closed, so it and its statics stay available.
+			// other forms. The DialogResult ends ShowDialog and hides the form without disposing
+			// it, and Form1 is enabled again (Hide alone leaves it disabled under Mono).
 			strGrafTemplate=txtGrafTemplate.Text;
-			this.Hide();	
+			this.DialogResult = DialogResult.OK;	
 		}
 
 

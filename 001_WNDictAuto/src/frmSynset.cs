@@ -1196,6 +1196,7 @@ namespace WNDictAuto
             {
                 frmSynset oSynset = new frmSynset();
                 oSynset.xDocWN = XDocWN;
+                oSynset.mydsWN = mydsWN;
                 oSynset.CurrentSynset = new Synset(nSynset);
                 oSynset.Show();
             }
@@ -1490,11 +1491,9 @@ namespace WNDictAuto
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             saveFileDialog1.Filter = "Dictionary (*.dic)|*.dic|All files (*.*)|*.*";
             saveFileDialog1.FilterIndex = 1;
-            // The folder is everything before the last backslash of the configured dictionary path
-            // and the file name is everything after it; a path with no backslash makes Substring
-            // fail here.
-            saveFileDialog1.InitialDirectory = frmMain.strIntexDict[rbDict - 1].Substring(0, frmMain.strIntexDict[rbDict - 1].LastIndexOf("\\"));
-            saveFileDialog1.FileName = frmMain.strIntexDict[rbDict - 1].Substring(frmMain.strIntexDict[rbDict - 1].LastIndexOf("\\") + 1);
+            // The dialog starts in the folder of the loaded dictionary, with its file name.
+            saveFileDialog1.InitialDirectory = Path.GetDirectoryName(frmMain.strIntexDict[rbDict - 1]);
+            saveFileDialog1.FileName = Path.GetFileName(frmMain.strIntexDict[rbDict - 1]);
             saveFileDialog1.Title = "Save Intex Dictionary";
 
             string fileName = saveFileDialog1.FileName;
