@@ -485,4 +485,121 @@ public class WNDictAutoTests : IDisposable
 		frmSynset s = Sinset(f, "ENG20-02472987-n");
 		Assert.Contains("   <RILR>\n      ENG20-05220461-n\n      <TYPE>holo_part</TYPE>\n   </RILR>", Ui.Get<TextBox>(s, "txtXMLSynsetSrp").Text.Replace("\r", ""));
 	}
+
+	// ---------------- rules ----------------
+
+	static WordNet Ucitan(string fajl)
+	{
+		WordNet wn = new WordNet();
+		wn.XDoc.Load(Uzorak(fajl));
+		return wn;
+	}
+
+	static XmlNode Cvor(WordNet wn, string id) { return wn.XDoc.SelectSingleNode("//SYNSET[ID='" + id + "']"); }
+
+	[Fact]
+	public void SynsetTextMarksSenseBcsAndHypernym()
+	{
+		WordNet wn = Ucitan("wnsrp.xml");
+		Assert.Equal("entitet:1***** ", new Synset(Cvor(wn, "ENG20-00001740-n")).Init());
+		Synset ruka = new Synset(Cvor(wn, "ENG20-05220461-n"));
+		Assert.Equal("HM$[n] ruka:1, sxaka:1", ruka.SinsetTextILR());
+		Assert.Equal("ENG20-05216365-n", ruka.Hypernym);
+		Assert.Equal("<ruka>+<sxaka>", ruka.TextZaIntexGraf());
+		Assert.Equal("(<bojati><se>)+(<plasxiti><se>)", new Synset(Cvor(wn, "ENG20-01761120-v")).TextZaIntexGraf());
+		Assert.Equal("", ruka.VrednostEtikete("SYNONYM/LITERAL/SENSE", 2));
+		XmlNode bez = Cvor(wn, "ENG20-01148283-a");
+		bez.RemoveChild(bez.SelectSingleNode("BCS"));
+		Synset dobar = new Synset(bez);
+		Assert.Equal("[a] dobar:1", dobar.SinsetText());
+		DataTable t = new WNDictAuto.dsWN().SYNSET_S;
+		dobar.DodajRedTabeliSS(t);
+		Assert.Equal(new object[] { "ENG20-01148283-a", "dobar:1", DBNull.Value, DBNull.Value, -1 }, t.Rows[0].ItemArray);
+	}
+
+	[Fact]
+	public void SearchByWordsBuildsXPathFromFilters()
+	{
+		Form1 f = Pokreni();
+		TextBox txt = new TextBox();
+		Func<string, string> put = s => { txt.Text = s; return (string)Ui.Call(f, "GenerisiStrPath", txt); };
+		Ui.Get<ComboBox>(f, "cboPOS").Text = "n";
+		Assert.Equal("//SYNSET[POS='n' and (SYNONYM/LITERAL/text()='a' or SYNONYM/LITERAL/text()='b')]", put("a,b"));
+		Ui.Get<ComboBox>(f, "cboPOS").Text = "";
+		Ui.Get<ComboBox>(f, "cboBCS").Text = "1";
+		Ui.Get<CheckBox>(f, "chkFirstHH").Checked = true;
+		Ui.Get<CheckBox>(f, "chkExactMatch").Checked = false;
+		Assert.Equal("//SYNSET[BCS='1' and not(ILR/TYPE='hypernym') and (contains(SYNONYM/.,'a'))]", put("a"));
+		Ui.Get<ComboBox>(f, "cboBCS").Text = "";
+		Ui.Get<CheckBox>(f, "chkFirstHH").Checked = false;
+		Assert.Equal("//SYNSET[(0=0)]", put("*"));
+		Assert.Equal("//SYNSET[(starts-with(SYNONYM/.,'?'))]", put("?*"));
+	}
+
+	[Fact]
+	public void AddKopijuCopiesSynsetWithMissingHypernyms()
+	{
+		WordNet srp = Ucitan("wnsrp.xml"), eng = Ucitan("wneng.xml");
+		foreach (string id in new[] { "ENG20-02472987-n", "ENG20-00002086-n" })
+			srp.XDoc.DocumentElement.RemoveChild(Cvor(srp, id));
+		XmlNode kopija = srp.AddKopiju(Cvor(eng, "ENG20-09828216-n"));
+		Assert.Same(srp.XDoc, kopija.OwnerDocument);
+		Assert.Equal("?worker", kopija.SelectSingleNode("SYNONYM/LITERAL/child::text()").Value);
+		Assert.Single(kopija.SelectNodes("STAMP"));
+		Assert.Equal("?person", Cvor(srp, "ENG20-02472987-n").SelectSingleNode("SYNONYM/LITERAL/child::text()").Value);
+		Assert.Equal("?organism", Cvor(srp, "ENG20-00002086-n").SelectSingleNode("SYNONYM/LITERAL/child::text()").Value);
+		Assert.Single(srp.XDoc.SelectNodes("//SYNSET[ID='ENG20-00001740-n']"));
+		XmlNode pecat = eng.XDoc.CreateElement("STAMP");
+		pecat.InnerText = "staro";
+		Cvor(eng, "ENG20-01148283-a").AppendChild(pecat);
+		XmlNode dobar = srp.AddKopiju(Cvor(eng, "ENG20-01148283-a"));
+		Assert.Single(dobar.SelectNodes("STAMP"));
+		Assert.NotEqual("staro", dobar.SelectSingleNode("STAMP").InnerText);
+		Assert.Null(srp.AddKopiju(null));
+	}
+
+	[Fact]
+	public void PopuniRilrRebuildsReverseLinks()
+	{
+		WordNet wn = Ucitan("wnsrp.xml");
+		XmlNode entitet = Cvor(wn, "ENG20-00001740-n");
+		wn.PopuniRILR(entitet);
+		wn.PopuniRILR(entitet);
+		XmlNodeList r = entitet.SelectNodes("RILR");
+		Assert.Equal(new[] { "ENG20-00002086-n", "ENG20-05216365-n", "ENG20-00407535-n" }, Tekstovi(entitet.SelectNodes("RILR/child::text()")));
+		Assert.Equal("hypernym", r[0].SelectSingleNode("TYPE").InnerText);
+		wn.ObrisiRILR();
+		Assert.Null(wn.XDoc.SelectSingleNode("//RILR"));
+	}
+
+	[Fact]
+	public void HHSemantikaListsChainFromTopAndSkipsBrokenOne()
+	{
+		WordNet wn = Ucitan("wnsrp.xml");
+		DataTable t = new DataTable();
+		t.Columns.Add("Literals");
+		t.Columns.Add("SEM");
+		wn.HHSemantika(t, Cvor(wn, "ENG20-00575741-n"));
+		Assert.Equal(3, t.Rows.Count);
+		Assert.Equal(new object[] { "*[n] entitet:1", "Conc" }, t.Rows[0].ItemArray);
+		Assert.Equal(new object[] { "H$[n] posao:1, rad:2", "" }, t.Rows[2].ItemArray);
+		wn.XDoc.DocumentElement.RemoveChild(Cvor(wn, "ENG20-00407535-n"));
+		t.Clear();
+		wn.HHSemantika(t, Cvor(wn, "ENG20-00575741-n"));
+		Assert.Equal(0, t.Rows.Count);
+	}
+
+	[Fact]
+	public void FileReadersStopAtLineWithoutSeparator()
+	{
+		Form1 f = new Form1();
+		Ui.Answer(Ui.Box("OK"), Ui.Box("OK"));
+		f.CitaDic(Privremen("pas;dog\nbez\nmacka;cat\n"));
+		Assert.Single(f.mydsWN.Dictionary.Rows);
+		Ui.Call(new frmMain(), "CitaDic", Privremen("pas,N1\nbez\n"), 2);
+		Assert.Equal(new object[] { "N", 1, "pas", "N1", 2 }, frmMain.mydsDictWN.Dictionary.Rows[0].ItemArray);
+		Assert.Single(frmMain.mydsDictWN.Dictionary.Rows);
+		Assert.Equal(2, Ui.Poruke.Count);
+		Assert.StartsWith("File could not be opened or read.Exception: ", Ui.Poruke[1]);
+	}
 }
