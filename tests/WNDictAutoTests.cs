@@ -292,6 +292,12 @@ public class WNDictAutoTests : IDisposable
 		Assert.Same(f.ctlSrp.XDocWN, s.xDocWN);
 		Assert.Equal("?worker:1", s.CurrentSynset.Literals);
 		Assert.NotNull(s.CurrentSynset.Cvor.SelectSingleNode("STAMP"));
+		// "?*" finds the copies whose literals are still marked.
+		Ui.Click(f, "btnClear_Click");
+		Ui.Get<TextBox>(f, "txtSrp").Text = "?*";
+		Ui.Click(f, "btnSearch_Click");
+		Assert.Equal("ENG20-09828216-n", f.mydsWN.SYNSET_S.Rows[0]["SynsetID"]);
+		Assert.Equal(1, f.mydsWN.SYNSET_S.Rows.Count);
 	}
 
 	[Fact]
