@@ -12,7 +12,7 @@ using Xunit;
 /// </summary>
 static class Ui
 {
-	const BindingFlags Svi = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+	const BindingFlags Svi = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 	static readonly Queue<Action<Form>> odgovori = new Queue<Action<Form>>();
 	static readonly HashSet<Form> vidjene = new HashSet<Form>();
 	static Timer timer;
@@ -22,13 +22,12 @@ static class Ui
 
 	public static object Get(object o, string ime)
 	{
-		Type t = o as Type ?? o.GetType();
-		for (; t != null; t = t.BaseType)
+		for (Type t = o.GetType(); t != null; t = t.BaseType)
 		{
 			FieldInfo f = t.GetField(ime, Svi);
-			if (f != null) return f.GetValue(o is Type ? null : o);
+			if (f != null) return f.GetValue(o);
 			PropertyInfo p = t.GetProperty(ime, Svi);
-			if (p != null) return p.GetValue(o is Type ? null : o);
+			if (p != null) return p.GetValue(o);
 		}
 		throw new MissingMemberException(ime);
 	}
@@ -37,10 +36,9 @@ static class Ui
 
 	public static object Call(object o, string ime, params object[] args)
 	{
-		Type t = o as Type ?? o.GetType();
-		foreach (MethodInfo m in t.GetMethods(Svi))
+		foreach (MethodInfo m in o.GetType().GetMethods(Svi))
 			if (m.Name == ime && Odgovara(m.GetParameters(), args))
-				try { return m.Invoke(o is Type ? null : o, args); }
+				try { return m.Invoke(o, args); }
 				catch (TargetInvocationException e) { throw e.InnerException; }
 		throw new MissingMethodException(ime);
 	}
@@ -117,12 +115,5 @@ static class Ui
 				if (b != null && b.Text.Replace("&", "") == button) { b.PerformClick(); return; }
 			throw new InvalidOperationException("no button " + button);
 		};
-	}
-
-	/// <summary>Lets the timer answer the queued windows of a step that opens none modally.</summary>
-	public static void Pump()
-	{
-		DateTime kraj = DateTime.Now.AddSeconds(10);
-		while (odgovori.Count > 0 && DateTime.Now < kraj) Application.DoEvents();
 	}
 }
