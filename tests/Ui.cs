@@ -76,7 +76,7 @@ static class Ui
 
 	static void Tick(object sender, EventArgs e)
 	{
-		foreach (Form f in new List<Form>(EnumForms()))
+		foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
 			if (f.Modal && f.Visible && !vidjene.Contains(f))
 			{
 				vidjene.Add(f);
@@ -87,12 +87,14 @@ static class Ui
 				// A message box that no step expects is noted and closed, so a test fails on
 				// its assertions instead of hanging.
 				if (odgovori.Count > 0) odgovori.Dequeue()(f);
-				else if (f.GetType().Name == "MessageBoxForm") Box(Get<Button[]>(f, "buttons")[0].Text.Replace("&", ""))(f);
+				else if (f.GetType().Name == "MessageBoxForm")
+				{
+					Poruke.Add(Get<string>(f, "msgbox_text"));
+					Get<Button[]>(f, "buttons")[0].PerformClick();
+				}
 				return;
 			}
 	}
-
-	static IEnumerable<Form> EnumForms() { foreach (Form f in Application.OpenForms) yield return f; }
 
 	/// <summary>Types the path into a file dialog and clicks Open (or Save).</summary>
 	public static Action<Form> File(string path)

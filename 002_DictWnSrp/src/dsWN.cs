@@ -52,7 +52,6 @@ namespace DictWnSrp
 				DataColumn colID = this.Columns.Add("LiteralViewID", typeof(int));
 				colID.AutoIncrement = true;
 				colID.AutoIncrementSeed = 1;
-				this.Constraints.Add(new UniqueConstraint(colID, true));
 				this.Columns.Add("SynsetID", typeof(string));
 				this.Columns.Add("Def", typeof(string));
 				this.Columns.Add("LiteralText", typeof(string));
