@@ -237,6 +237,7 @@ public class WNDictAutoTests : IDisposable
 		Assert.Equal(9, x.SelectNodes("//SYNSET").Count);
 		Assert.Null(x.SelectSingleNode("//RILR"));
 		Assert.Equal("Gotovo", Ui.Poruke[0]);
+		Assert.True(Ui.Get<Button>(f, "btnSave").Enabled);
 	}
 
 	[Fact]
@@ -339,6 +340,10 @@ public class WNDictAutoTests : IDisposable
 			if (c.Text == "-" && c.Top == Polje<TextBox>(s, "txtLITERAL", 0).Top) minus = c as Button;
 		Ui.Call(s, "btnDel_Click", minus, EventArgs.Empty);
 		Assert.False(Polje<TextBox>(s, "txtLITERAL", 0).Visible);
+		foreach (Control c in Ui.Get<TabPage>(s, "tpEdit").Controls)
+			if (c.Text == "+" && c.Top == Polje<ComboBox>(s, "cboILR", 0).Top) plus = c as Button;
+		Ui.Call(s, "btnAdd_Click", plus, EventArgs.Empty);
+		Assert.Equal(2, Ui.Get<ArrayList>(s, "cboILR").Count);
 		Ui.Get<TextBox>(s, "txtDEF").Text = "osoba";
 		Ui.Click(s, "btnUpdate_Click");
 		XmlNode n = s.CurrentSynset.Cvor;
@@ -346,6 +351,7 @@ public class WNDictAutoTests : IDisposable
 		Assert.Equal(new[] { "osoba", "lice" }, Tekstovi(n.SelectNodes("SYNONYM/LITERAL/child::text()")));
 		Assert.Equal("4", n.SelectSingleNode("SYNONYM/LITERAL[.='lice4N2']/SENSE").InnerText);
 		Assert.Equal("ENG20-00002086-n", n.SelectSingleNode("ILR[TYPE='hypernym']/child::text()").Value);
+		Assert.Single(n.SelectNodes("ILR"));
 		Ui.Answer(Ui.Box("Yes"));
 		Ui.Click(s, "button1_Click");
 		Assert.Null(f.ctlSrp.XDocWN.XDoc.SelectSingleNode("//SYNSET[ID='ENG20-02472987-n']"));
@@ -439,6 +445,13 @@ public class WNDictAutoTests : IDisposable
 		Ui.Get<TabControl>(s, "tcSrp").SelectedIndex = 1;
 		Ui.Get<TreeView>(s, "trvHHSrp").SelectedNode = koren;
 		Assert.Equal("ENG20-00001740-n", Poslednja<frmSynset>().CurrentSynset.ID);
+		// DrvoHypon1 finds hyponyms by their hypernym ILR wherever it stands, and tags each with its own ID.
+		WordNet wn = f.ctlSrp.XDocWN;
+		XmlNode ruka = wn.XDoc.SelectSingleNode("//SYNSET[ID='ENG20-05220461-n']");
+		ruka.InsertAfter(ruka.SelectSingleNode("ILR[TYPE='hypernym']"), ruka.SelectSingleNode("ILR[TYPE='holo_part']"));
+		TreeNode deo = wn.DrvoHypon1(new TreeView(), new TreeNode(), wn.XDoc.SelectSingleNode("//SYNSET[ID='ENG20-05216365-n']"), 0);
+		Assert.Equal("ENG20-05220461-n", deo.Nodes[0].Tag);
+		Assert.Empty(wn.DrvoHypon1(new TreeView(), new TreeNode(), s.CurrentSynset.Cvor, 0).Nodes);
 	}
 
 	[Fact]
@@ -596,16 +609,19 @@ public class WNDictAutoTests : IDisposable
 	}
 
 	[Fact]
-	public void FileReadersStopAtLineWithoutSeparator()
+	public void FileReadersSkipLineWithoutSeparator()
 	{
 		Form1 f = new Form1();
-		Ui.Answer(Ui.Box("OK"), Ui.Box("OK"));
-		f.CitaDic(Privremen("pas;dog\nbez\nmacka;cat\n"));
-		Assert.Single(f.mydsWN.Dictionary.Rows);
-		Ui.Call(new frmMain(), "CitaDic", Privremen("pas,N1\nbez\n"), 2);
+		string p = Privremen("pas;dog\nbez\nmacka;cat\n");
+		f.CitaDic(p);
+		Assert.Equal(2, f.mydsWN.Dictionary.Rows.Count);
+		Ui.Call(new frmMain(), "CitaDic", Privremen("pas,N1\nbez\n\nmacka,N2\n"), 2);
 		Assert.Equal(new object[] { "N", 1, "pas", "N1", 2 }, frmMain.mydsDictWN.Dictionary.Rows[0].ItemArray);
-		Assert.Single(frmMain.mydsDictWN.Dictionary.Rows);
-		Assert.Equal(2, Ui.Poruke.Count);
-		Assert.StartsWith("File could not be opened or read.Exception: ", Ui.Poruke[1]);
+		Assert.Equal(2, frmMain.mydsDictWN.Dictionary.Rows.Count);
+		Assert.Empty(Ui.Poruke);
+		File.Delete(p);
+		Ui.Answer(Ui.Box("OK"));
+		f.CitaDic(p);
+		Assert.StartsWith("File could not be opened or read.Exception: ", Ui.Poruke[0]);
 	}
 }

@@ -623,8 +623,8 @@ namespace WNDictAuto
 			string strPath;
 			bool nastavi=true;
 
-			// The warning checks only the English box, so a Serbian "*" runs without asking.
-			if (ctlEng.txtLit.Text=="*")
+			// A lone "*" in either box selects every synset, so it asks first.
+			if (ctlEng.txtLit.Text=="*" || ctlSrp.txtLit.Text=="*")
 				if (MessageBox.Show("This can take several minutes. Are you sure?","Long Time warning",MessageBoxButtons.YesNo,MessageBoxIcon.Warning)==DialogResult.No)
 					nastavi = false;
 			
@@ -675,14 +675,12 @@ namespace WNDictAuto
 					sPath = sPath + "starts-with(SYNONYM/.,'?')";
 				else
 				{
-					// Each comma-separated word is used untrimmed, so a space after a comma
-					// becomes part of the literal. A word containing an apostrophe ends the XPath
-					// string early and makes the expression invalid.
+					// Each comma-separated word is trimmed and quoted by WordNet.XPathLiteral.
 					for (i = arr.GetLowerBound(0); i <= arr.GetUpperBound(0); i++)
 					{
 						sPath = sPath
 										+ (i>arr.GetLowerBound(0)?" or ":"")
-										+ (chkExactMatch.CheckState == CheckState.Checked?"SYNONYM/LITERAL/text()='" + arr[i] + "'":"contains(SYNONYM/.,'" + arr[i] + "')");
+										+ (chkExactMatch.CheckState == CheckState.Checked?"SYNONYM/LITERAL/text()=" + WordNet.XPathLiteral(arr[i].Trim()):"contains(SYNONYM/.," + WordNet.XPathLiteral(arr[i].Trim()) + ")");
 					}
 				}
 			}
@@ -792,23 +790,21 @@ namespace WNDictAuto
 			DataTable dtDict = mydsWN.Dictionary;
 			
 			int i=0;
+			StreamReader reader = null;
 
 			try
 			{
-				FileStream aFile = new FileStream(strFileName, FileMode.Open);
+				FileStream aFile = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 				// Create a reader to read our file:
-				StreamReader reader = new StreamReader(aFile);
+				reader = new StreamReader(aFile);
 				while ((line = reader.ReadLine()) != null)
 				{
 					string[] str = line.Split(';');
 					// The Rb column is filled with a running number that starts at 1. A line
-					// without a ';' throws on str[1], and the catch then ends the whole read,
-					// keeping the rows added so far.
+					// without a ';' is skipped.
+					if (str.Length < 2) continue;
 					dtDict.Rows.Add(new object[]{++i,str[0].Trim(),str[1].Trim()});
 				}
-				
-				if (reader != null) reader.Close();
-
 			} 
 			catch(Exception ex)
 			{
@@ -816,6 +812,7 @@ namespace WNDictAuto
 			} 
 			finally 
 			{
+				if (reader != null) reader.Close();
 				// The bindings are rebuilt in finally, so the grid and text boxes show whatever
 				// loaded even when the read fails partway.
 				grdDict.DataBindings.Clear();
@@ -998,6 +995,7 @@ namespace WNDictAuto
 			}
 
 			saveFileDialog.Dispose();
+			btnSave.Enabled = true;
 		}
 
 		private void txtEng_TextChanged(object sender, System.EventArgs e)

@@ -262,14 +262,14 @@ namespace WNDictAuto
 				{
 					Dubina++;
 					string posID=sNode.SelectSingleNode("ID").InnerText;
-					XmlNodeList nodeList=_XDoc.SelectNodes("//SYNSET[ILR/TYPE='hypernym' and starts-with(ILR,\""+posID+"\")]");
+					XmlNodeList nodeList=_XDoc.SelectNodes("//SYNSET[ILR[TYPE='hypernym' and starts-with(.,\""+posID+"\")]]");
 					foreach ( XmlNode nd in nodeList)
 					{
 						//sinsetovi koji imaju hypernym ne hypo
 						Synset synsetNode=new Synset(nd);
 						TreeNode tn=new TreeNode(synsetNode.SinsetTextILR());
 						tn.ForeColor=Color.Green;
-						tn.Tag=posID;
+						tn.Tag=synsetNode.ID;
 						tNode.Nodes.Add(tn);
 						DrvoHypon(trvHH, tn, nd, Dubina);
 					}
@@ -313,7 +313,7 @@ namespace WNDictAuto
         /// Text without ' goes in single quotes, text without " in double quotes, and text with
         /// both is split into concat pieces: a'b"c becomes concat('a',"'",'b"c').
         /// </summary>
-        private static string XPathLiteral(string value)
+        public static string XPathLiteral(string value)
         {
             if (value == null) value = "";
             if (value.IndexOf('\'') == -1) return "'" + value + "'";

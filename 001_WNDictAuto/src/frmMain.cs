@@ -560,30 +560,32 @@ namespace WNDictAuto
 			string theLine;
 			System.Data.DataTable tb=mydsDictWN.Dictionary;
 			int ln=0;
+			StreamReader sr=null;
 			try
 			{
-				FileStream aFile =new FileStream(strFileName, FileMode.Open);
-				StreamReader sr =new StreamReader(aFile);
+				FileStream aFile =new FileStream(strFileName, FileMode.Open, FileAccess.Read);
+				sr =new StreamReader(aFile);
 				while( (theLine=sr.ReadLine()) !=null)
 				{//			aFile za strFileName citaj u string theLine
-					// A line with no comma makes theArray[1] throw, which ends the read at that
-					// line; rows added before it stay in the table.
+					// A line without a comma, or with nothing after it, is skipped.
 					string[] theArray = theLine.Split(',') ;
+					if (theArray.Length < 2 || theArray[1]=="") continue;
 					string POS=theArray[1].Substring(0,1);
-					// Each row holds the first character of the second comma field, a line number
+					// Each row holds the first character of the second comma field, a row number
 					// starting at 1, the first and second fields, and the slot number. For
 					// example, the first line "abc,Xyz" in slot 2 adds ("X", 1, "abc", "Xyz", 2).
 					tb.Rows.Add(new Object[] {POS,++ln,theArray[0],theArray[1],rbDict});
 				}//while
-				//sr zatvara i aFile
-				if (sr != null)sr.Close();
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show("File could not be opened or read.Exception: " +  ex.Message);
 			}
 			finally
-			{}
+			{
+				//sr zatvara i aFile
+				if (sr != null)sr.Close();
+			}
 		}
 
 		private void btnIntex_Click(object sender, System.EventArgs e)
@@ -619,7 +621,7 @@ namespace WNDictAuto
 		{
 			try
 			{
-				FileStream aFile =new FileStream(strFileName, FileMode.Open);
+				FileStream aFile =new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 				StreamReader sr =new StreamReader(aFile);
 				// Replaces the whole template text, so relation types added earlier are lost when
 				// a template is loaded again.

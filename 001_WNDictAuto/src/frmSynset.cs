@@ -739,6 +739,9 @@ namespace WNDictAuto
             if (isMultiSelect) myList.SelectionMode = SelectionMode.MultiSimple;
             else myList.SelectionMode = SelectionMode.One;
             foreach (XmlNode myResponse in inNode.SelectNodes("responses/response")) myList.Items.Add(myResponse.InnerText);
+            myList.Location = location;
+            inControls.Add(myList);
+            location.Y = location.Y + myList.Height + 10;
             return location;
         }
 
@@ -1091,11 +1094,9 @@ namespace WNDictAuto
             if (e.KeyCode == Keys.F2)
             {
                 string strPop = "Used: ";
-                // The literal text is put into the XPath as it is, so a literal that contains an
-                // apostrophe breaks the query.
-                XmlNodeList myUsedNode = CurrentSynset.Cvor.OwnerDocument.SelectNodes("//SYNSET/SYNONYM/LITERAL[child::text()='" + myText.Text + "']");
+                XmlNodeList myUsedNode = CurrentSynset.Cvor.OwnerDocument.SelectNodes("//SYNSET/SYNONYM/LITERAL[child::text()=" + WordNet.XPathLiteral(myText.Text) + "]");
                 foreach (XmlNode myNode in myUsedNode)
-                    if (CurrentSynset.Cvor.SelectSingleNode("//SYNSET/POS").InnerText == myNode.SelectSingleNode("//SYNSET/POS").InnerText ) 
+                    if (CurrentSynset.Cvor.SelectSingleNode("POS").InnerText == myNode.SelectSingleNode("../../POS").InnerText ) 
                         strPop += myNode.SelectSingleNode("SENSE").InnerText + "  ";               
                 System.Windows.Forms.Help.ShowPopup(myText, strPop,
                     this.PointToScreen(new Point(myText.Right,
@@ -1239,10 +1240,11 @@ namespace WNDictAuto
             CurrentSynset.Cvor = xDocWN.ObrisiIzCvora(CurrentSynset.Cvor, "ILR");
             XmlNode mySibling;
             foreach (ComboBox t in cboILR)
-                if (t.Visible) 
+                if (t.Visible && t.SelectedValue != null) 
                 {
                     // Stores the ID bound to the combo, not its displayed literal text. A combo
-                    // that has no data source has a null SelectedValue, and this line then fails.
+                    // with no synset chosen (a new row before Enter) has no SelectedValue and is
+                    // dropped.
                     mySibling = xDocWN.InsertTextNode(xDocWN.XDoc, CurrentSynset.Cvor, "ILR",  t.SelectedValue.ToString());
                     xDocWN.InsertTextNode(xDocWN.XDoc, mySibling, "TYPE", ((ComboBox)OdgovarajuciComboBox(t, this.cboTYPE)).Text);
                 }
@@ -1425,7 +1427,7 @@ namespace WNDictAuto
             grdSem.DataSource = xDocWN.HHSemantika(myTable, CurrentSynset.Cvor);
             this.txtLiterals.Text = "";
             foreach (string r in CurrentSynset.LiteralsArray)
-                this.txtLiterals.Text = this.txtLiterals.Text + "'" + r + "', ";
+                this.txtLiterals.Text = this.txtLiterals.Text + "'" + r.Replace("'", "''") + "', ";
 
         }
 
@@ -1507,10 +1509,11 @@ namespace WNDictAuto
                     foreach (DataRow r in myTable.Rows)
                         if (int.Parse(r["DictID"].ToString()) == rbDict)
                             sw.WriteLine(r["Literal"].ToString() + "," + r["LNote"].ToString());
-                    sw.Close();
                 }
                 catch (Exception myExc)
                 { System.Windows.Forms.MessageBox.Show("File could not be writen.Exception: " + myExc.Message); }
+                finally
+                { sw.Close(); }
             }
         }
 
@@ -1575,7 +1578,7 @@ namespace WNDictAuto
             {
                 strLit = ((TextBox)txtLITERAL[i]).Text;
                 TextBox myLnote = (TextBox)txtLNOTE[i];
-                XmlNode myLnoteIn = CurrentSynset.Cvor.SelectSingleNode("SYNONYM/LITERAL[child::text()='" + strLit + "']/LNOTE");
+                XmlNode myLnoteIn = CurrentSynset.Cvor.SelectSingleNode("SYNONYM/LITERAL[child::text()=" + WordNet.XPathLiteral(strLit) + "]/LNOTE");
                 if (myLnoteIn != null)
                     myLnote.Text = myLnoteIn.InnerText;
             }
@@ -1598,9 +1601,9 @@ namespace WNDictAuto
             
             string strLit = myLvr.LiteralText;
             string strPos = XNode.ParentNode.ParentNode.SelectSingleNode("POS").InnerText;
-            // Verb literals lose every " se" before the lookup, so "bojati se" is looked up as
+            // Verb literals lose the word " se" before the lookup, so "bojati se" is looked up as
             // "bojati".
-            if (strPos=="v" || strPos=="V") strLit = strLit.Replace(" se","");
+            if (strPos=="v" || strPos=="V") strLit = System.Text.RegularExpressions.Regex.Replace(strLit, @" se\b", "");
             myLvr.LnoteDic = this.findLNOTE(strLit, strPos);
             string[] strArr = myLvr.LnoteDic.Split(new char[] { '/' });
             // With no dictionary match, NoOfLnote is set to 0 and the text "nema" stands in, and
