@@ -66,6 +66,12 @@ public class DictWnSrpTests : IDisposable
 	{
 		form1 f = new form1();
 		f.Show();
+		Ui.Answer(Ui.Box("OK"));
+		Ui.Click(f, "btnMatch_Click");
+		Assert.True(Ui.Get<Button>(f, "btnMatch").Enabled);
+		Ui.Answer(Ui.File(Fajl("pas,N1")), Ui.Box("OK"));
+		Ui.Click(f, "btnReadWN_Click");
+		Assert.StartsWith("File could not be opened or read.", Ui.Poruke[1]);
 		Ui.Answer(Ui.File(WN));
 		Ui.Click(f, "btnReadWN_Click");
 		Assert.Equal(WN, Ui.Get<TextBox>(f, "txtWN").Text);
@@ -211,12 +217,13 @@ public class DictWnSrpTests : IDisposable
 	}
 
 	[Fact]
-	public void DictionaryReaderStopsAtLineWithoutComma()
+	public void DictionaryReaderSkipsLineWithoutComma()
 	{
 		form1 f = new form1();
-		Ui.Answer(Ui.Box("OK"));
 		Ui.Call(f, "CitaDic", Fajl("pas,N1\nbez zareza\nmacka,N2\n"), "n");
-		Assert.Single(Ui.Get<dsWN>(f, "mydsWN").Dictionary.Rows);
+		Assert.Equal(2, Ui.Get<dsWN>(f, "mydsWN").Dictionary.Rows.Count);
+		Ui.Answer(Ui.Box("OK"));
+		Ui.Call(f, "CitaDic", Fajl("x") + ".nema", "n");
 		Assert.StartsWith("File could not be opened or read.", Ui.Poruke[0]);
 	}
 }

@@ -342,27 +342,27 @@ namespace DictWnSrp {
             string line;
             DataTable t1 = mydsWN.Dictionary;
             FileStream fs;
-            StreamReader sr;
+            StreamReader sr = null;
             int i = 0;
             try {
-                fs = new FileStream(strFileName, FileMode.Open);
+                fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
                 sr = new StreamReader(fs);
                 while ((line = sr.ReadLine()) != null) {
                     string[] word = line.Split(',');
-                    // Each line must be "literal,note"; a line without a comma throws, which ends
-                    // reading in the catch and leaves the rows added so far. Row numbers start at
-                    // 1 and restart for every file.
+                    // Each line is "literal,note"; a line without a comma is skipped. Row numbers
+                    // start at 1 and restart for every file.
+                    if (word.Length < 2)
+                        continue;
                     t1.Rows.Add(new object[] { POS, i += 1, word[0], word[1] });
                 }
-                // Close runs only on success; on an exception the stream stays open.
-                if (sr != null)
-                    sr.Close();
             }
             catch (Exception e) {
                 MessageBox.Show("File could not be opened or read." +
                     "Exception: " + e.Message);
             }
             finally {
+                if (sr != null)
+                    sr.Close();
                 grdWN.DataBindings.Clear();
                 grdWN.DataSource = mydsWN;
                 grdWN.DataMember = "Dictionary";
@@ -388,6 +388,10 @@ namespace DictWnSrp {
         }
 
         private void btnMatch_Click(object sender, System.EventArgs e) {
+            if (XNodes == null) {
+                MessageBox.Show("Read a WordNet XML file first.");
+                return;
+            }
             btnMatch.Enabled = false;
             dt = mydsWN.LiteralView;
 
@@ -417,10 +421,10 @@ namespace DictWnSrp {
                     dr.Sense = Node.SelectSingleNode("SENSE") == null ? "" : Node.SelectSingleNode("SENSE").InnerText;
                     dr.LnoteIn = Node.SelectSingleNode("LNOTE") == null ? "" : Node.SelectSingleNode("LNOTE").InnerText;
                     string litSeDic = dr.LiteralText;
-                    // Verb literals drop " se" before lookup so the dictionary is searched for the
-                    // bare verb; every occurrence is removed, not only a trailing one.
+                    // Verb literals drop the word " se" before lookup so the dictionary is searched
+                    // for the bare verb.
                     if (POS == "v")
-                        litSeDic = litSeDic.Replace(" se", "");
+                        litSeDic = System.Text.RegularExpressions.Regex.Replace(litSeDic, @" se\b", "");
                     dr.LnoteDic = findLNOTE(litSeDic, POS);
                     // Split is taken before "nema" is substituted, so an empty lookup yields a
                     // single empty element while NoOfLnote is set to 0.
@@ -464,8 +468,17 @@ namespace DictWnSrp {
             openFileDialog1.Title = "WorldNet XML file";
             if (openFileDialog1.ShowDialog() == DialogResult.OK) {
                 string file = openFileDialog1.FileName;
-                CitaWNxmlDoc(file);
+                try {
+                    CitaWNxmlDoc(file);
+                }
+                catch (Exception ex) {
+                    MessageBox.Show("File could not be opened or read." +
+                        "Exception: " + ex.Message);
+                    btnReadWN.Enabled = true;
+                }
             }
+            else
+                btnReadWN.Enabled = true;
 
             openFileDialog1.Dispose();
         }

@@ -457,6 +457,8 @@ namespace DictWnSrp
 				dv, 
 				"LnoteOut" ) );
 			BindingManagerBase myCurrencyManager = BindingContext[dv]; 
+            myCurrencyManager.PositionChanged -= 
+				new EventHandler(Position_Changed); 
             myCurrencyManager.PositionChanged += 
 				new EventHandler(Position_Changed); 
 			PopuniCboLNote();
@@ -478,9 +480,9 @@ namespace DictWnSrp
 			strLNote = (txtLNoteDic.Text=="nema" ? "nema":txtLNoteDic.Text + "/nema")+"/*";
 			cboLNote.DataSource =  strLNote.Split('/');
 			cboLNote.DisplayMember = "LNote";
-			// The trailing "/" makes the search match a whole segment, not a prefix. If LnoteOut
-			// is not among the choices, "*" is shown instead.
-			cboLNote.Text = strLNote.IndexOf(txtLNoteOut.Text + "/")==(-1) ?"*": txtLNoteOut.Text;
+			// The "/" on both sides makes the search match a whole segment. If LnoteOut is not
+			// among the choices, "*" is shown instead.
+			cboLNote.Text = ("/" + strLNote).IndexOf("/" + txtLNoteOut.Text + "/")==(-1) ?"*": txtLNoteOut.Text;
 		}
 		
 		
