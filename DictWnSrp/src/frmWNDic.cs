@@ -581,7 +581,7 @@ namespace DictWnSrp
 				string SynsetID = xNodeSYNSET.SelectSingleNode("ID").InnerText;
 				// The lookup key is the node's inner XML cut before the first <SENSE>, then before
 				// any <LNOTE>. For example, "dog<SENSE>1</SENSE>" gives "dog".
-				string LiteralText=SkloniTagLiteralu("<LNOTE>", SkloniTagLiteralu("<SENSE>",(xNode.InnerXml)));
+				string LiteralText=SkloniTagLiteralu("<LNOTE>", SkloniTagLiteralu("<SENSE>",xNode.InnerXml));
 				InsertTextNode(xNode, "LNOTE", findOutLnote(SynsetID, LiteralText));
 				progbar.Value +=1;
 			}
@@ -589,11 +589,10 @@ namespace DictWnSrp
 
 		private void InsertTextNode(XmlNode xNode, string strTag, string strText)
 		{
-			XmlDocument parentOwnerDocument = xNode.OwnerDocument;
 			// The element comes from XDoc and the text from the node's own document. Both must be
 			// the same document, or AppendChild throws.
 			XmlNode xNodeLNote = XDoc.CreateElement(strTag);
-			xNodeLNote.AppendChild(parentOwnerDocument.CreateTextNode(strText));
+			xNodeLNote.AppendChild(xNode.OwnerDocument.CreateTextNode(strText));
 			xNode.AppendChild(xNodeLNote);
 		}
 

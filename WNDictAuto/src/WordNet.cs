@@ -214,7 +214,7 @@ namespace WNDictAuto
 						XmlNode hN=_XDoc.SelectSingleNode("//SYNSET[ID= '" + hID + "']");
 						if(hN==null)
 						{
-							XmlNode pM=((XmlNode)fromNode.OwnerDocument).SelectSingleNode("//SYNSET[ID= '" + hID + "']");
+							XmlNode pM=fromNode.OwnerDocument.SelectSingleNode("//SYNSET[ID= '" + hID + "']");
 							AddKopiju(pM);
 						}
 					}
@@ -241,10 +241,10 @@ namespace WNDictAuto
 		/// </summary>
 		public XmlElement InsertTextNode(XmlDocument xDoc, XmlNode xNode, string strTag, string strText)
 		{
-			XmlNode elm=xDoc.CreateElement(strTag);
+			XmlElement elm=xDoc.CreateElement(strTag);
 			elm.AppendChild(xDoc.CreateTextNode(strText));
 			xNode.AppendChild(elm);
-			return (XmlElement) elm;
+			return elm;
 		}
 
 		/// <summary>

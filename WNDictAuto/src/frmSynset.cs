@@ -1233,8 +1233,8 @@ namespace WNDictAuto
                     // SENSE and LNOTE boxes are matched to a literal by having the same Top. If
                     // none lines up, the literal's own box is returned and its text is written
                     // again.
-                    xDocWN.InsertTextNode(xDocWN.XDoc, myChild, "SENSE", ((TextBox)OdgovarajuciTextBox(t, this.txtSENSE)).Text);
-                    xDocWN.InsertTextNode(xDocWN.XDoc, myChild, "LNOTE", ((TextBox)OdgovarajuciTextBox(t, this.txtLNOTE)).Text);
+                    xDocWN.InsertTextNode(xDocWN.XDoc, myChild, "SENSE", OdgovarajuciTextBox(t, this.txtSENSE).Text);
+                    xDocWN.InsertTextNode(xDocWN.XDoc, myChild, "LNOTE", OdgovarajuciTextBox(t, this.txtLNOTE).Text);
                 }
             
             CurrentSynset.Cvor = xDocWN.ObrisiIzCvora(CurrentSynset.Cvor, "ILR");
@@ -1246,7 +1246,7 @@ namespace WNDictAuto
                     // with no synset chosen (a new row before Enter) has no SelectedValue and is
                     // dropped.
                     mySibling = xDocWN.InsertTextNode(xDocWN.XDoc, CurrentSynset.Cvor, "ILR",  t.SelectedValue.ToString());
-                    xDocWN.InsertTextNode(xDocWN.XDoc, mySibling, "TYPE", ((ComboBox)OdgovarajuciComboBox(t, this.cboTYPE)).Text);
+                    xDocWN.InsertTextNode(xDocWN.XDoc, mySibling, "TYPE", OdgovarajuciComboBox(t, this.cboTYPE).Text);
                 }
             PostaviVrednost("STAMP", txtSTAMP);
         }
@@ -1498,7 +1498,6 @@ namespace WNDictAuto
             saveFileDialog1.FileName = Path.GetFileName(frmMain.strIntexDict[rbDict - 1]);
             saveFileDialog1.Title = "Save Intex Dictionary";
 
-            string fileName = saveFileDialog1.FileName;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 string myIntexDictionary = saveFileDialog1.FileName;
@@ -1537,16 +1536,13 @@ namespace WNDictAuto
             int rowIndex = grdIntex.CurrentRowIndex;
             string strLiteral = this.grdIntex[rowIndex, 0].ToString();
             int m = myTable.Rows.Count;
-            string[] strArr;
-            int xPOS;
-            strArr = new string[] { this.grdIntex[rowIndex, 2].ToString(), this.grdIntex[rowIndex, 3].ToString() };
             // Column 4 of the selected grid row must hold an integer, or int.Parse throws and no
             // row is added.
-            xPOS = int.Parse(this.grdIntex[rowIndex, 4].ToString());
+            int xPOS = int.Parse(this.grdIntex[rowIndex, 4].ToString());
             // The copied row's second column is set to the table's row count plus one, so with 120
             // rows the new value is 121. The other columns copy columns 2, 3 and 4 of the selected
             // grid row.
-            myTable.Rows.Add(new object[] { strLiteral, ++m, strArr[0], strArr[1], xPOS });
+            myTable.Rows.Add(new object[] { strLiteral, ++m, this.grdIntex[rowIndex, 2].ToString(), this.grdIntex[rowIndex, 3].ToString(), xPOS });
         }
 
         private void UpariIzWN()
