@@ -353,7 +353,7 @@ public class WNDictAutoTests : IDisposable
 		Assert.Equal("ENG20-00002086-n", n.SelectSingleNode("ILR[TYPE='hypernym']/child::text()").Value);
 		Assert.Single(n.SelectNodes("ILR"));
 		Ui.Answer(Ui.Box("Yes"));
-		Ui.Click(s, "button1_Click");
+		Ui.Click(s, "btnDelete_Click");
 		Assert.Null(f.ctlSrp.XDocWN.XDoc.SelectSingleNode("//SYNSET[ID='ENG20-02472987-n']"));
 	}
 

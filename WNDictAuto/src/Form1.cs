@@ -417,7 +417,7 @@ namespace WNDictAuto
 			this.txtSearchSrp.Size = new System.Drawing.Size(56, 20);
 			this.txtSearchSrp.TabIndex = 55;
 			this.txtSearchSrp.Text = "";
-			this.txtSearchSrp.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
+			this.txtSearchSrp.TextChanged += new System.EventHandler(this.txtSearchSrp_TextChanged);
 			// 
 			// chkFirstHH
 			// 
@@ -1206,7 +1206,7 @@ namespace WNDictAuto
 			FilterIBindDict("Eng",txtSearchEng.Text);
 		}
 
-		private void txtSearch_TextChanged(object sender, System.EventArgs e)
+		private void txtSearchSrp_TextChanged(object sender, System.EventArgs e)
 		{
 			FilterIBindDict("Srp",txtSearchSrp.Text);
 		}

@@ -461,8 +461,15 @@ namespace WNDictAuto
 
 		}
 
-		private void btnReadWNS_Click(object sender, System.EventArgs e)=>			    txtWNS.Text = CitaWN(frm1.ctlSrp); 
-        private void btnReadWNE_Click(object sender, System.EventArgs e)=>				txtWNE.Text = CitaWN(frm1.ctlEng);
+		private void btnReadWNS_Click(object sender, System.EventArgs e)
+		{
+			txtWNS.Text = CitaWN(frm1.ctlSrp);
+		}
+
+		private void btnReadWNE_Click(object sender, System.EventArgs e)
+		{
+			txtWNE.Text = CitaWN(frm1.ctlEng);
+		}
 
 
 		/// <summary>

@@ -252,7 +252,7 @@ namespace WNDictAuto
             this.tpEdit.Size = new System.Drawing.Size(608, 268);
             this.tpEdit.TabIndex = 4;
             this.tpEdit.Text = "Edit Synset ";
-            this.tpEdit.Click += new System.EventHandler(this.tabPage1_Click);
+            this.tpEdit.Click += new System.EventHandler(this.tpEdit_Click);
             // 
             // btnLNoteIntex
             // 
@@ -304,7 +304,7 @@ namespace WNDictAuto
             this.btnDelete.Size = new System.Drawing.Size(56, 24);
             this.btnDelete.TabIndex = 0;
             this.btnDelete.Text = "Delete";
-            this.btnDelete.Click += new System.EventHandler(this.button1_Click);
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
             // btnUpdate
             // 
@@ -1060,7 +1060,7 @@ namespace WNDictAuto
 
 
         #region Handlers
-        private void tabPage1_Click(object sender, System.EventArgs e) { }
+        private void tpEdit_Click(object sender, System.EventArgs e) { }
 
         private void cboILR_KeyUp(object sender, KeyEventArgs e) 
         {
@@ -1105,7 +1105,7 @@ namespace WNDictAuto
             
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnDelete_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Do you want to DELETE SYNSET ?", "WN Dict Auto",
                    System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) ==
