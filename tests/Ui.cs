@@ -84,13 +84,22 @@ static class Ui
 				// the windows that this answer opens.
 				((Timer)sender).Stop();
 				NoviTimer();
-				// A message box that no step expects is noted and closed, so a test fails on
-				// its assertions instead of hanging.
-				if (odgovori.Count > 0) odgovori.Dequeue()(f);
+				// A window that no step expects is noted and closed, so a test fails on its
+				// assertions instead of hanging.
+				if (odgovori.Count > 0)
+				{
+					try { odgovori.Dequeue()(f); }
+					catch (Exception x) { Poruke.Add(x.Message); f.Close(); }
+				}
 				else if (f.GetType().Name == "MessageBoxForm")
 				{
 					Poruke.Add(Get<string>(f, "msgbox_text"));
 					Get<Button[]>(f, "buttons")[0].PerformClick();
+				}
+				else
+				{
+					Poruke.Add(f.Text);
+					f.Close();
 				}
 				return;
 			}
